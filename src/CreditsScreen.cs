@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Credits overlay. While it is shown, play is paused through the time scale.
+/// Credits overlay. While it is shown, play is paused through the time scale; TurnOff sets it
+/// back to 1.
 /// </summary>
 public class CreditsScreen : ButtonedScreen
 {
@@ -60,5 +61,6 @@ public class CreditsScreen : ButtonedScreen
 		TheCreditsGUItexture.gameObject.SetActive(false);
 		ReturnToMainMenuButtonGUITexture.gameObject.SetActive(false);
 		enabled = false;
+		Time.timeScale = 1;
 	}
 }

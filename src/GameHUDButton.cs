@@ -10,7 +10,8 @@ public class GameHUDButton : ButtonBase
 	{
 		if (CubistryGame.Instance.GameState == CubistryGame.gameStates.Paused || 
 			CubistryGame.Instance.GameState == CubistryGame.gameStates.PuzzleMode_Play || 
-			CubistryGame.Instance.GameState == CubistryGame.gameStates.CubeAttackMode_Play)
+			CubistryGame.Instance.GameState == CubistryGame.gameStates.CubeAttackMode_Play || 
+			CubistryGame.Instance.GameState == CubistryGame.gameStates.OneMinuteMode_Play)
 		{
 			// Any open overlay blocks HUD input, so taps on it never reach the buttons underneath.
 			if (WonScreen.Instance.enabled == false && 

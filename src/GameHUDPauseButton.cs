@@ -9,8 +9,6 @@ public class GameHUDPauseButton : GameHUDButton
 	{
 		Reset();
 		
-		// One-minute mode is listed here, but the GameHUDButton gate only admits Paused,
-		// PuzzleMode_Play and CubeAttackMode_Play.
 		if (CubistryGame.Instance.GameState == CubistryGame.gameStates.PuzzleMode_Play || 
 			CubistryGame.Instance.GameState == CubistryGame.gameStates.CubeAttackMode_Play || 
 			CubistryGame.Instance.GameState == CubistryGame.gameStates.OneMinuteMode_Play)

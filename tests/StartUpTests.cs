@@ -1,0 +1,24 @@
+using System.Linq;
+using Xunit;
+
+public class StartUpTests
+{
+	[Fact]
+	public void LogoFadesInAndOutThenTheTitleComesUpWithMusicAndBanner ()
+	{
+		GameRun game = new GameRun ();
+		Assert.Equal ("0", game.Element ("LogoScreen_TheWeldelinCompany.TMGUITexture")[5]);
+		game.Do ("wait 2");
+		Assert.Equal ("0.5", game.Element ("LogoScreen_TheWeldelinCompany.TMGUITexture")[5]);
+		string output = game.Do ("wait 3");
+		Assert.Contains ("Play SplashScreenBgMusic", output);
+		Assert.False (game.Shows ("LogoScreen_TheWeldelinCompany.TheGUITexture"));
+		foreach (string name in new[] { "Letter1_C_GUITexture", "Letter8_Y_GUITexture", "PlayButtonGUITexture", "LeaderboardsButtonGUITexture", "CreditsButtonGUITexture", "QuitButtonGUITexture", "CopyrightNoticeGUITexture" })
+		{
+			Assert.Equal ("0.5", game.Element ("SplashScreen." + name)[5]);
+		}
+		string[] banner = game.Element ("SplashScreen.MessageBox_ScreenBottom_GUITexture");
+		Assert.Equal (640f, float.Parse (banner[0]) + float.Parse (banner[2]) / 2, 1);
+		Assert.EndsWith ("stubs/banner/image.png", banner[7]);
+	}
+}
