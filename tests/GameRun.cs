@@ -24,6 +24,9 @@ public sealed class GameRun
 		Player.Start (args ?? new string[0], () => { GameScene.Build (); beforeLoad?.Invoke (); });
 	}
 
+	/// <summary>All that the run has printed.</summary>
+	public string Output { get { return output.ToString (); } }
+
 	/// <summary>Runs the commands and returns what they printed.</summary>
 	public string Do (params string[] commands)
 	{
@@ -81,9 +84,10 @@ public sealed class GameRun
 	/// <summary>Pops every cube by picking pairs in sight, turning the board when none is.</summary>
 	public void ClearBoard ()
 	{
-		for (int turns = 0; CubistryGame.Instance.NumCubesLeft > 0 && turns < 40;)
+		for (int tries = 0; CubistryGame.Instance.NumCubesLeft > 0 && tries < 400; tries++)
 		{
-			if (!PickPair ()) { Do ("drag 200 400 150 60"); turns++; }
+			int left = CubistryGame.Instance.NumCubesLeft;
+			if (!PickPair () || CubistryGame.Instance.NumCubesLeft == left) { Do ("drag 200 400 150 60"); }
 		}
 	}
 }
