@@ -81,13 +81,53 @@ public sealed class GameRun
 		return true;
 	}
 
-	/// <summary>Pops every cube by picking pairs in sight, turning the board when none is.</summary>
-	public void ClearBoard ()
+	/// <summary>A point whose ray meets this cube first, or null when the cube is out of sight.</summary>
+	public static string PointOn (Cube cube)
 	{
-		for (int tries = 0; CubistryGame.Instance.NumCubesLeft > 0 && tries < 400; tries++)
+		Camera camera = Camera.main;
+		Vector3 centre = camera.WorldToScreenPoint (cube.transform.position);
+		for (int dx = -16; dx <= 16; dx += 8)
 		{
-			int left = CubistryGame.Instance.NumCubesLeft;
-			if (!PickPair () || CubistryGame.Instance.NumCubesLeft == left) { Do ("drag 200 400 150 60"); }
+			for (int dy = -16; dy <= 16; dy += 8)
+			{
+				Vector3 point = new Vector3 (centre.x + dx, centre.y + dy, 0f);
+				if (Physics.Raycast (camera.ScreenPointToRay (point), out RaycastHit hit, 100f) && hit.collider.gameObject == cube.gameObject)
+				{
+					return point.x + " " + point.y;
+				}
+			}
+		}
+		return null;
+	}
+
+	/// <summary>Clicks two cubes of one type among these, both in sight; false when there are none.</summary>
+	public bool PopPair (IEnumerable<Cube> cubes)
+	{
+		foreach (var type in cubes.Where (c => c != null && c.enabled).GroupBy (c => c.CubeTypeNum))
+		{
+			List<string> points = type.Select (PointOn).Where (p => p != null).Take (2).ToList ();
+			if (points.Count == 2)
+			{
+				Do ("click " + points[0], "click " + points[1]);
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Pops the given cubes (every cube of the board by default): a pair from the screen's list,
+	/// else a pair in sight at all, else the board turns.
+	/// </summary>
+	public void ClearBoard (Cube[] cubes = null)
+	{
+		Func<Cube[]> board = () => cubes ?? CubistryGame.Instance.SpawnedCubes;
+		Func<int> left = () => board ().Count (c => c != null && c.enabled);
+		for (int tries = 0; tries < 300 && left () > 0; tries++)
+		{
+			int before = left ();
+			PickPair ();
+			if (left () == before && !PopPair (board ())) { Do ("drag 200 400 150 60"); }
 		}
 	}
 }
