@@ -54,6 +54,12 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)components[0]; } }
 
+		/// <summary>The first active object of that name, or null.</summary>
+		public static GameObject Find (string name)
+		{
+			return Scene.objects.Find (go => go.name == name && go.activeInHierarchy);
+		}
+
 		public bool activeSelf { get { return active; } }
 
 		public bool activeInHierarchy
