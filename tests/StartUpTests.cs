@@ -21,4 +21,16 @@ public class StartUpTests
 		Assert.Equal (640f, float.Parse (banner[0]) + float.Parse (banner[2]) / 2, 1);
 		Assert.EndsWith ("stubs/banner/image.png", banner[7]);
 	}
+
+	[Fact]
+	public void AKeySkipsTheLogoToItsFadeOutAndTheTitleToTheEndOfItsIntro ()
+	{
+		GameRun game = new GameRun ();
+		game.Do ("key space", "wait 0.5");
+		Assert.Equal ("0", game.Element ("SplashScreen.Letter1_C_GUITexture")[5]);
+		game.Do ("key space", "wait 0.2");
+		Assert.Equal ("0.5", game.Element ("SplashScreen.Letter8_Y_GUITexture")[5]);
+		Assert.Equal ("0.5", game.Element ("SplashScreen.CopyrightNoticeGUITexture")[5]);
+		Assert.Equal ("172", game.Element ("SplashScreen.MessageBox_ScreenBottom_GUITexture")[0]);
+	}
 }
