@@ -121,7 +121,6 @@ namespace UnityEngine
 		public Transform transform { get { return owner.transform; } }
 
 		public Component GetComponent (string type) { return owner.GetComponent (type); }
-		public T GetComponent<T> () where T : Component { return owner.GetComponent<T> (); }
 
 		public Collider collider { get { return owner.GetComponent<Collider> (); } }
 		public Renderer renderer { get { return owner.GetComponent<Renderer> (); } }

@@ -165,17 +165,15 @@ namespace UnityEngine
 		public static Touch GetTouch (int index) { return touches[index]; }
 	}
 
-	public class YieldInstruction { }
-
 	/// <summary>Resumes a coroutine after that many seconds of scaled time.</summary>
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
+	public sealed class WaitForFixedUpdate { }
 
 	/// <summary>A download: file:// from disk, http(s) by HttpClient.</summary>
 	public class WWW
