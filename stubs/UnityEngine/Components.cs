@@ -158,7 +158,8 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		internal float length;
+		/// <summary>Seconds.</summary>
+		public float length { get; private set; }
 
 		public static AudioClip Create (string name, int lengthSamples, int channels, int frequency, bool stream)
 		{
