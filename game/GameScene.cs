@@ -247,10 +247,10 @@ public static class GameScene
 	}
 
 	/// <summary>An inactive element at (x, y) in viewport units, sized by the pixel inset its screen sets.</summary>
-	private static GUITexture Element (string name, float x, float y)
+	private static GUITexture Element (string name, float x, float y, float z = ELEMENT_Z)
 	{
 		GameObject element = new GameObject (name);
-		element.transform.position = new Vector3 (x, y, ELEMENT_Z);
+		element.transform.position = new Vector3 (x, y, z);
 		element.transform.localScale = new Vector3 (0f, 0f, 1f);
 		GUITexture texture = element.AddComponent<GUITexture> ();
 		texture.texture = Blank ("blank");
@@ -267,8 +267,7 @@ public static class GameScene
 
 	private static GUITexture HUDButton<T> (string name, float x, float y) where T : ButtonBase, new()
 	{
-		GUITexture texture = Element (name, x, y);
-		texture.transform.position = new Vector3 (x, y, HUD_BUTTON_Z);
+		GUITexture texture = Element (name, x, y, HUD_BUTTON_Z);
 		texture.gameObject.AddComponent<T> ();
 		return texture;
 	}
@@ -276,8 +275,7 @@ public static class GameScene
 	/// <summary>A background that covers the whole screen behind its screen's elements.</summary>
 	private static GUITexture Overlay (string name)
 	{
-		GUITexture texture = Element (name, 0.5f, 0.5f);
-		texture.transform.position = new Vector3 (0.5f, 0.5f, OVERLAY_Z);
+		GUITexture texture = Element (name, 0.5f, 0.5f, OVERLAY_Z);
 		texture.transform.localScale = new Vector3 (1f, 1f, 1f);
 		return texture;
 	}
