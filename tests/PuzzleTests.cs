@@ -63,6 +63,14 @@ public class PuzzleTests
 		Assert.Equal ("00000030", game.Text ("CurrentScoreTextMesh"));
 		game.Do ("wait 2.6");
 		Assert.Equal ("1", game.Text ("CurrentMultiplierTextMesh"));
+
+		for (int view = 0; view < 60 && CubistryGame.Instance.NumCubesLeft > 0; view++, game.Do ("drag 200 400 150 60"))
+		{
+			foreach (var type in game.Cubes ().GroupBy (c => c.name).Where (g => g.Count () >= 2).ToList ())
+			{
+				Assert.Contains ("Play Pop", game.Do (how + " " + type.First ().point, how + " " + type.ElementAt (1).point));
+			}
+		}
 	}
 
 	[Fact]

@@ -171,10 +171,11 @@ namespace UnityEngine
 					Transform root = go.transform;
 					while (root.parent != null) { root = root.parent; }
 					Vector3 point = camera.WorldToScreenPoint (go.transform.position);
+					point = new Vector3 ((float)Math.Round (point.x), (float)Math.Round (point.y), point.z);
 					if (point.z > 0f && point.x >= 0f && point.x <= Screen.width && point.y >= 0f && point.y <= Screen.height
 						&& Physics.Raycast (camera.ScreenPointToRay (point), out RaycastHit hit, float.MaxValue) && hit.collider.transform == root)
 					{
-						renderers.Add ("Renderer " + root.gameObject.name + " " + Math.Round (point.x) + " " + Math.Round (point.y));
+						renderers.Add ("Renderer " + root.gameObject.name + " " + point.x + " " + point.y);
 					}
 				}
 			}
