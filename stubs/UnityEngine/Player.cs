@@ -175,7 +175,7 @@ namespace UnityEngine
 					if (point.z > 0f && point.x >= 0f && point.x <= Screen.width && point.y >= 0f && point.y <= Screen.height
 						&& Physics.Raycast (camera.ScreenPointToRay (point), out RaycastHit hit, float.MaxValue) && hit.collider.transform == root)
 					{
-						renderers.Add ("Renderer " + root.gameObject.name + " " + point.x + " " + point.y);
+						renderers.Add ("Renderer " + root.gameObject.name + " " + Number (point.x) + " " + Number (point.y));
 					}
 				}
 			}
