@@ -22,7 +22,7 @@ public class GameHUDPauseButton : GameHUDButton
 			SoundManager.Instance.PlayMouseUp();
 		}
 		else
-		if (CubistryGame.Instance.GameState != CubistryGame.gameStates.Paused)
+		if (CubistryGame.Instance.GameState == CubistryGame.gameStates.Paused)
 		{
 			PauseScreen.Instance.TurnOff();
 			CubistryGame.Instance.GameState = CubistryGame.Instance.PausedGameState;

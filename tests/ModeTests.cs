@@ -65,6 +65,11 @@ public class ModeTests
 		Assert.Equal (CubistryGame.gameStates.CubeAttackMode_Play, CubistryGame.Instance.GameState);
 		game.Do ("click CubistryGame.PauseButtonGUITexture", "wait 0.2");
 		Assert.Equal ("475", game.Element ("PauseScreen.StartNewButtonGUITexture")[1]);
+		// The HUD pause button pressed while the new board is still being set up does nothing.
+		game.Do ("click PauseScreen.StartNewButtonGUITexture", "click CubistryGame.PauseButtonGUITexture");
+		Assert.Equal (CubistryGame.gameStates.CubeAttackMode_SetUp, CubistryGame.Instance.GameState);
+		game.Do ("wait 3", "click CubistryGame.PauseButtonGUITexture", "wait 0.2");
+		Assert.Equal ("180.5", game.Element ("PauseScreen.StopButtonGUITexture")[1]);
 	}
 
 	[Fact]
