@@ -254,7 +254,7 @@ public class SplashScreen : ButtonedScreen {
 				Letter1_C_GUITexture.color.r,
 				Letter1_C_GUITexture.color.g,
 				Letter1_C_GUITexture.color.b,
-				(timer - CUBISTRY_LETTER1_C_FADE_UP_START_TIME) / CUBISTRY_LETTER1_C_FADE_UP_END_TIME / 2.0f);
+				(timer - CUBISTRY_LETTER1_C_FADE_UP_START_TIME) / CUBISTRY_LETTERS_FADE_UP_DURATION / 2.0f);
 		}
 		else if(timer > CUBISTRY_LETTER1_C_FADE_UP_END_TIME)
 		{
@@ -273,7 +273,7 @@ public class SplashScreen : ButtonedScreen {
 				Letter2_U_GUITexture.color.r,
 				Letter2_U_GUITexture.color.g,
 				Letter2_U_GUITexture.color.b,
-				(timer - CUBISTRY_LETTER2_U_FADE_UP_START_TIME) / CUBISTRY_LETTER2_U_FADE_UP_END_TIME / 2.0f);
+				(timer - CUBISTRY_LETTER2_U_FADE_UP_START_TIME) / CUBISTRY_LETTERS_FADE_UP_DURATION / 2.0f);
 		}
 		else if(timer > CUBISTRY_LETTER2_U_FADE_UP_END_TIME)
 		{
@@ -290,7 +290,7 @@ public class SplashScreen : ButtonedScreen {
 				Letter3_B_GUITexture.color.r,
 				Letter3_B_GUITexture.color.g,
 				Letter3_B_GUITexture.color.b,
-				(timer - CUBISTRY_LETTER3_B_FADE_UP_START_TIME) / CUBISTRY_LETTER3_B_FADE_UP_END_TIME / 2.0f);
+				(timer - CUBISTRY_LETTER3_B_FADE_UP_START_TIME) / CUBISTRY_LETTERS_FADE_UP_DURATION / 2.0f);
 		}
 		else if(timer > CUBISTRY_LETTER3_B_FADE_UP_END_TIME)
 		{
@@ -307,7 +307,7 @@ public class SplashScreen : ButtonedScreen {
 				Letter4_I_GUITexture.color.r,
 				Letter4_I_GUITexture.color.g,
 				Letter4_I_GUITexture.color.b,
-				(timer - CUBISTRY_LETTER4_I_FADE_UP_START_TIME) / CUBISTRY_LETTER4_I_FADE_UP_END_TIME / 2.0f);
+				(timer - CUBISTRY_LETTER4_I_FADE_UP_START_TIME) / CUBISTRY_LETTERS_FADE_UP_DURATION / 2.0f);
 		}
 		else if(timer > CUBISTRY_LETTER4_I_FADE_UP_END_TIME)
 		{
@@ -324,7 +324,7 @@ public class SplashScreen : ButtonedScreen {
 				Letter5_S_GUITexture.color.r,
 				Letter5_S_GUITexture.color.g,
 				Letter5_S_GUITexture.color.b,
-				(timer - CUBISTRY_LETTER5_S_FADE_UP_START_TIME) / CUBISTRY_LETTER5_S_FADE_UP_END_TIME / 2.0f);
+				(timer - CUBISTRY_LETTER5_S_FADE_UP_START_TIME) / CUBISTRY_LETTERS_FADE_UP_DURATION / 2.0f);
 		}
 		else if(timer > CUBISTRY_LETTER5_S_FADE_UP_END_TIME)
 		{
@@ -341,7 +341,7 @@ public class SplashScreen : ButtonedScreen {
 				Letter6_T_GUITexture.color.r,
 				Letter6_T_GUITexture.color.g,
 				Letter6_T_GUITexture.color.b,
-				(timer - CUBISTRY_LETTER6_T_FADE_UP_START_TIME) / CUBISTRY_LETTER6_T_FADE_UP_END_TIME / 2.0f);
+				(timer - CUBISTRY_LETTER6_T_FADE_UP_START_TIME) / CUBISTRY_LETTERS_FADE_UP_DURATION / 2.0f);
 		}
 		else if(timer > CUBISTRY_LETTER6_T_FADE_UP_END_TIME)
 		{
@@ -358,7 +358,7 @@ public class SplashScreen : ButtonedScreen {
 				Letter7_R_GUITexture.color.r,
 				Letter7_R_GUITexture.color.g,
 				Letter7_R_GUITexture.color.b,
-				(timer - CUBISTRY_LETTER7_R_FADE_UP_START_TIME) / CUBISTRY_LETTER7_R_FADE_UP_END_TIME / 2.0f);
+				(timer - CUBISTRY_LETTER7_R_FADE_UP_START_TIME) / CUBISTRY_LETTERS_FADE_UP_DURATION / 2.0f);
 		}
 		else if(timer > CUBISTRY_LETTER7_R_FADE_UP_END_TIME)
 		{
@@ -373,7 +373,7 @@ public class SplashScreen : ButtonedScreen {
 		{
 			// The trademark notice has no window of its own; it shares the final letter's timing
 			// and alpha.
-			float newAlpha = (timer - CUBISTRY_LETTER8_Y_FADE_UP_START_TIME) / CUBISTRY_LETTER8_Y_FADE_UP_END_TIME / 2.0f;
+			float newAlpha = (timer - CUBISTRY_LETTER8_Y_FADE_UP_START_TIME) / CUBISTRY_LETTERS_FADE_UP_DURATION / 2.0f;
 			
 			Letter8_Y_GUITexture.color = new Color(
 				Letter8_Y_GUITexture.color.r,
@@ -403,7 +403,7 @@ public class SplashScreen : ButtonedScreen {
 		if(timer >= BUTTONS_FADE_UP_START_TIME && timer <= BUTTONS_FADE_UP_END_TIME)
 		{
 			//-- Determine new alpha value
-			float newAlpha = (timer - BUTTONS_FADE_UP_START_TIME) / BUTTONS_FADE_UP_END_TIME / 2.0f;
+			float newAlpha = (timer - BUTTONS_FADE_UP_START_TIME) / BUTTONS_FADE_UP_DURATION / 2.0f;
 			
 			//-- Play button
 			PlayButtonGUITexture.color = new Color(
@@ -468,7 +468,7 @@ public class SplashScreen : ButtonedScreen {
 				CopyrightNoticeGUITexture.color.r,
 				CopyrightNoticeGUITexture.color.g,
 				CopyrightNoticeGUITexture.color.b,
-				(timer - COPYRIGHT_NOTICE_FADE_UP_START_TIME) / COPYRIGHT_NOTICE_FADE_UP_END_TIME / 2.0f);
+				(timer - COPYRIGHT_NOTICE_FADE_UP_START_TIME) / COPYRIGHT_NOTICE_FADE_UP_DURATION / 2.0f);
 		}
 		else if(timer > COPYRIGHT_NOTICE_FADE_UP_END_TIME)
 		{

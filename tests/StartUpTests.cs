@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Xunit;
 
@@ -10,7 +11,19 @@ public class StartUpTests
 		Assert.Equal ("0", game.Element ("LogoScreen_TheWeldelinCompany.TMGUITexture")[5]);
 		game.Do ("wait 2");
 		Assert.Equal ("0.5", game.Element ("LogoScreen_TheWeldelinCompany.TMGUITexture")[5]);
-		string output = game.Do ("wait 3");
+		// Frame by frame, a letter and the copyright notice each pass through alphas between 0 and
+		// the 0.5 they rest at.
+		Func<string, bool> fading = name => { string[] element = game.Element ("SplashScreen." + name); return element != null && float.Parse (element[5]) > 0.1f && float.Parse (element[5]) < 0.5f; };
+		bool letterFaded = false, copyrightFaded = false;
+		string output = "";
+		for (int frame = 0; frame < 180; frame++)
+		{
+			output += game.Do ("wait 0.0167");
+			letterFaded |= fading ("Letter1_C_GUITexture");
+			copyrightFaded |= fading ("CopyrightNoticeGUITexture");
+		}
+		Assert.True (letterFaded);
+		Assert.True (copyrightFaded);
 		Assert.Contains ("Play SplashScreenBgMusic", output);
 		Assert.False (game.Shows ("LogoScreen_TheWeldelinCompany.TheGUITexture"));
 		foreach (string name in new[] { "Letter1_C_GUITexture", "Letter8_Y_GUITexture", "PlayButtonGUITexture", "LeaderboardsButtonGUITexture", "CreditsButtonGUITexture", "QuitButtonGUITexture", "CopyrightNoticeGUITexture" })
