@@ -12,7 +12,6 @@ public class CameraRoot : MonoBehaviour
 
 	public void Reset()
 	{
-		// All-zero quaternion, not Quaternion.identity; Unity may treat it unlike a true reset.
-		transform.rotation = new Quaternion(0,0,0,0);
+		transform.rotation = Quaternion.identity;
 	}
 }

@@ -895,7 +895,7 @@ public class CubistryGame : MonoBehaviour {
         spawnedCubeZ = spawnedCubeZRow - CUBES_POSITION_SHIFT_VALUE;
 
         //spawn cube at those coordinates
-        GameObject instantiatedCube = Instantiate(baseCubes[cubeTypeToSpawn], new Vector3(spawnedCubeX, spawnedCubeY, spawnedCubeZ), new Quaternion(0, 0, 0, 0)) as GameObject;
+        GameObject instantiatedCube = Instantiate(baseCubes[cubeTypeToSpawn], new Vector3(spawnedCubeX, spawnedCubeY, spawnedCubeZ), Quaternion.identity) as GameObject;
 
         //get cube gameobject and set initial data
         Cube instantiatedCubeCube = instantiatedCube.GetComponent("Cube") as Cube;
@@ -1149,7 +1149,7 @@ public class CubistryGame : MonoBehaviour {
             popSpawnY = UnityEngine.Random.Range(GAME_END_POP_SPAWN_LOC_MIN, GAME_END_POP_SPAWN_LOC_MAX);
             popSpawnZ = UnityEngine.Random.Range(GAME_END_POP_SPAWN_LOC_MIN, GAME_END_POP_SPAWN_LOC_MAX);
 
-            Instantiate(Instance.Particles[(int)(UnityEngine.Random.value * NUM_BASE_CUBES)], new Vector3(popSpawnX, popSpawnY, popSpawnZ), new Quaternion(0, 0, 0, 0));
+            Instantiate(Instance.Particles[(int)(UnityEngine.Random.value * NUM_BASE_CUBES)], new Vector3(popSpawnX, popSpawnY, popSpawnZ), Quaternion.identity);
 
             SoundManager.Instance.PlayRandomFireworksBang();
 
@@ -1247,6 +1247,7 @@ public class CubistryGame : MonoBehaviour {
             if (timePlayed_Seconds > 0.0f) {
                 stringToReturn = stringToReturn + "%20" + timePlayed_Seconds.ToString() + ".";
             }
+            else { stringToReturn += "%200."; }
 
             if (timePlayed_SubSeconds < 10.0f) { stringToReturn += "0"; }
             stringToReturn += timePlayed_SubSeconds.ToString();

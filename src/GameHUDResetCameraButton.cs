@@ -7,7 +7,7 @@ public class GameHUDResetCameraButton : GameHUDButton
 {
 	protected override void DoButton()
 	{
-		CameraRoot.Instance.transform.localRotation = new Quaternion(0, 0, 0, 0);
+		CameraRoot.Instance.transform.localRotation = Quaternion.identity;
 		SoundManager.Instance.PlayMouseUp();
 	}
 	

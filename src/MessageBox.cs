@@ -30,7 +30,8 @@ public class MessageBox : MonoBehaviour {
 	
 	void Reset()
 	{
-		// Both downloads run at the same time. Until LoadLink finishes, link is unset.
+		// Both downloads run at the same time. Until LoadLink finishes, link is the default URL.
+		link = DefaultURL;
 		StartCoroutine("LoadLink");
 		StartCoroutine("LoadImage");
 	}
