@@ -527,7 +527,7 @@ public class CubistryGame : MonoBehaviour {
 
         CameraRoot.Instance.transform.Rotate(0.0f, 45.0f, 0.0f, Space.Self);
 
-        spawnedCubeType = (int)((float)UnityEngine.Random.value * (float)baseCubes.Length); //randomly pick how to start
+        spawnedCubeType = (int)(UnityEngine.Random.value * baseCubes.Length); //randomly pick how to start
         cubeTypeNumRepeated = 0;
 
         // These eight slots are the 2x2x2 centre block: x and y in {2, 3}, z in {2, 3}. Types
@@ -546,11 +546,11 @@ public class CubistryGame : MonoBehaviour {
             testableSlotsList.Add(cubeToBeTestedSlot);
 
             if (cubeTypeNumRepeated == 2) {
-                spawnedCubeType = (int)((float)UnityEngine.Random.value * (float)baseCubes.Length);
+                spawnedCubeType = (int)(UnityEngine.Random.value * baseCubes.Length);
                 cubeTypeNumRepeated = 0;
             }
 
-            SpawnCube((int)spawnedCubeType, true);
+            SpawnCube(spawnedCubeType, true);
 
             cubeTypeNumRepeated++;
 
@@ -630,13 +630,13 @@ public class CubistryGame : MonoBehaviour {
     }
 
     private void CubeAttackMode_Play_SpawnCubes() {
-        spawnedCubeType = (int)((float)UnityEngine.Random.value * (float)baseCubes.Length);
+        spawnedCubeType = (int)(UnityEngine.Random.value * baseCubes.Length);
 
         for (int i = 0; i < 2; i++) {
             // New cubes go only into open slots next to existing cubes. Matched slots are put back
             // into this list when they are cleared.
             cubeToBeTestedSlot = (int)testableSlotsList[(int)(UnityEngine.Random.value * testableSlotsList.Count)];
-            SpawnCube((int)spawnedCubeType, false);
+            SpawnCube(spawnedCubeType, false);
             ProcessAddingToTestableSlots(cubeToBeTestedSlot);
         }
     }
