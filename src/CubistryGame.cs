@@ -1008,7 +1008,7 @@ public class CubistryGame : MonoBehaviour {
         int leftRightCheckCounter = 0, leftRightCheck = 3;
         for (; cubeToAddToTestableSlots >= leftRightCheckCounter; leftRightCheckCounter = leftRightCheckCounter + NUM_CUBES_XYZ) {
             if (cubeToAddToTestableSlots == leftRightCheckCounter) leftRightCheck = 1;
-            if (cubeToAddToTestableSlots == (leftRightCheckCounter + NUM_CUBES_XYZ - 1)) leftRightCheck = 2;
+            if (cubeToAddToTestableSlots == (leftRightCheckCounter + NUM_CUBES_XYZ_MINUS_ONE)) leftRightCheck = 2;
         }
         switch (leftRightCheck) {
             case 1: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots + 1); break;
@@ -1026,7 +1026,7 @@ public class CubistryGame : MonoBehaviour {
             leftRightCheckCounter = leftRightCheckCounter + 1;
             // After six x values the counter has reached layer start + 6. Adding 30 lands on the
             // next layer start, 36 slots later.
-            if (xValCheck > 5) {
+            if (xValCheck > NUM_CUBES_XYZ_MINUS_ONE) {
                 leftRightCheckCounter = leftRightCheckCounter + NUM_ROWS_TIMES_FIVE;
                 xValCheck = 0;
             }
