@@ -454,8 +454,8 @@ public class CubistryGame : MonoBehaviour {
             } else {
                 // This goes from 0 to 1 over the ease-out time. The speed is multiplied by (1 -
                 // fraction) every step, so it falls off faster than linearly toward zero.
-                float percentageCubeEquationIsComplete = (timerForCamRot - timeLastCubeWasSpawned) / GAME_SETUP_EASE_OUT_TIME;
-                currentGameSetUpCameraRotationVal = (1.0f - percentageCubeEquationIsComplete) * currentGameSetUpCameraRotationVal;
+                float percentageEaseOutIsComplete = (timerForCamRot - timeLastCubeWasSpawned) / GAME_SETUP_EASE_OUT_TIME;
+                currentGameSetUpCameraRotationVal = (1.0f - percentageEaseOutIsComplete) * currentGameSetUpCameraRotationVal;
                 yield return new WaitForFixedUpdate();
             }
 
@@ -701,8 +701,8 @@ public class CubistryGame : MonoBehaviour {
                     timeToStopSpinning = timeLastCubeWasSpawned + GAME_SETUP_EASE_OUT_TIME;
                 }
             } else {
-                float percentageCubeEquationIsComplete = (timerForCamRot - timeLastCubeWasSpawned) / GAME_SETUP_EASE_OUT_TIME;
-                currentGameSetUpCameraRotationVal = (1.0f - percentageCubeEquationIsComplete) * currentGameSetUpCameraRotationVal;
+                float percentageEaseOutIsComplete = (timerForCamRot - timeLastCubeWasSpawned) / GAME_SETUP_EASE_OUT_TIME;
+                currentGameSetUpCameraRotationVal = (1.0f - percentageEaseOutIsComplete) * currentGameSetUpCameraRotationVal;
                 yield return new WaitForFixedUpdate();
             }
 
@@ -1005,43 +1005,43 @@ public class CubistryGame : MonoBehaviour {
     /// </summary>
     private void ProcessAddingToTestableSlots(int cubeToAddToTestableSlots) {
         //add cube to the right of it to testable slot, if it's not on the right edge border
-        int leftRightCheckCounter = 0, leftRightCheck = 3;
-        for (; cubeToAddToTestableSlots >= leftRightCheckCounter; leftRightCheckCounter = leftRightCheckCounter + NUM_CUBES_XYZ) {
-            if (cubeToAddToTestableSlots == leftRightCheckCounter) leftRightCheck = 1;
-            if (cubeToAddToTestableSlots == (leftRightCheckCounter + NUM_CUBES_XYZ_MINUS_ONE)) leftRightCheck = 2;
+        int edgeCheckCounter = 0, edgeCheck = 3;
+        for (; cubeToAddToTestableSlots >= edgeCheckCounter; edgeCheckCounter = edgeCheckCounter + NUM_CUBES_XYZ) {
+            if (cubeToAddToTestableSlots == edgeCheckCounter) edgeCheck = 1;
+            if (cubeToAddToTestableSlots == (edgeCheckCounter + NUM_CUBES_XYZ_MINUS_ONE)) edgeCheck = 2;
         }
-        switch (leftRightCheck) {
+        switch (edgeCheck) {
             case 1: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots + 1); break;
             case 2: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots - 1); break;
             case 3: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots + 1); AddToTestableSlotsIfOpen(cubeToAddToTestableSlots - 1); break;
         }
 
         //add cube above it to testable slot, if it's not on the top edge border
-        leftRightCheckCounter = 0; leftRightCheck = 3;
+        edgeCheckCounter = 0; edgeCheck = 3;
         int xValCheck = 0;
-        while (cubeToAddToTestableSlots >= leftRightCheckCounter) {
-            if (cubeToAddToTestableSlots == leftRightCheckCounter) leftRightCheck = 1;
-            if (cubeToAddToTestableSlots == (leftRightCheckCounter + NUM_ROWS_TIMES_FIVE)) leftRightCheck = 2;
+        while (cubeToAddToTestableSlots >= edgeCheckCounter) {
+            if (cubeToAddToTestableSlots == edgeCheckCounter) edgeCheck = 1;
+            if (cubeToAddToTestableSlots == (edgeCheckCounter + NUM_ROWS_TIMES_FIVE)) edgeCheck = 2;
             xValCheck++;
-            leftRightCheckCounter = leftRightCheckCounter + 1;
+            edgeCheckCounter = edgeCheckCounter + 1;
             // After six x values the counter has reached layer start + 6. Adding 30 lands on the
             // next layer start, 36 slots later.
             if (xValCheck > NUM_CUBES_XYZ_MINUS_ONE) {
-                leftRightCheckCounter = leftRightCheckCounter + NUM_ROWS_TIMES_FIVE;
+                edgeCheckCounter = edgeCheckCounter + NUM_ROWS_TIMES_FIVE;
                 xValCheck = 0;
             }
         }
-        switch (leftRightCheck) {
+        switch (edgeCheck) {
             case 1: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots + NUM_CUBES_XYZ); break;
             case 2: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots - NUM_CUBES_XYZ); break;
             case 3: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots + NUM_CUBES_XYZ); AddToTestableSlotsIfOpen(cubeToAddToTestableSlots - NUM_CUBES_XYZ); break;
         }
 
         //add cube in front of it to testable slot, if it's not on the first or last slice
-        leftRightCheck = 3;
-        if (cubeToAddToTestableSlots < NUM_ROWS_SQUARED) leftRightCheck = 1;
-        if (cubeToAddToTestableSlots >= NUM_SPAWNED_CUBES_MINUS_NUM_ROWS_SQUARED) leftRightCheck = 2;
-        switch (leftRightCheck) {
+        edgeCheck = 3;
+        if (cubeToAddToTestableSlots < NUM_ROWS_SQUARED) edgeCheck = 1;
+        if (cubeToAddToTestableSlots >= NUM_SPAWNED_CUBES_MINUS_NUM_ROWS_SQUARED) edgeCheck = 2;
+        switch (edgeCheck) {
             case 1: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots + NUM_ROWS_SQUARED); break;
             case 2: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots - NUM_ROWS_SQUARED); break;
             case 3: AddToTestableSlotsIfOpen(cubeToAddToTestableSlots + NUM_ROWS_SQUARED); AddToTestableSlotsIfOpen(cubeToAddToTestableSlots - NUM_ROWS_SQUARED); break;
