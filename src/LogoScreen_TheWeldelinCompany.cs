@@ -25,26 +25,26 @@ public class LogoScreen_TheWeldelinCompany : LogoScreen
 	/// <summary>
 	/// All times are in seconds from the timer's start.
 	/// </summary>
-	const float GUITEXTURESS_FADE_UP_DURATION = 0.3f;
-	const float GUITEXTURESS_PAUSE_BEFORE_NEXT_GUITEXTURE = 0.15f;
+	const float GUITEXTURES_FADE_UP_DURATION = 0.3f;
+	const float GUITEXTURES_PAUSE_BEFORE_NEXT_GUITEXTURE = 0.15f;
 
-	const float THE_GUITEXTURE_FADE_UP_END_TIME = GUITEXTURESS_FADE_UP_DURATION - 0.0f;
+	const float THE_GUITEXTURE_FADE_UP_END_TIME = GUITEXTURES_FADE_UP_DURATION - 0.0f;
 	
 	/// <summary>
 	/// Each piece starts after the previous one ends, plus a pause. The start times are 0, 0.45,
 	/// 0.9 and 1.35 seconds. The end times are 0.3, 0.75, 1.2 and 1.65 seconds.
 	/// </summary>
-	const float WELDELIN_GUITEXTURE_FADE_UP_START_TIME = THE_GUITEXTURE_FADE_UP_END_TIME + GUITEXTURESS_PAUSE_BEFORE_NEXT_GUITEXTURE;
-	const float WELDELIN_GUITEXTURE_FADE_UP_END_TIME = WELDELIN_GUITEXTURE_FADE_UP_START_TIME + GUITEXTURESS_FADE_UP_DURATION;
+	const float WELDELIN_GUITEXTURE_FADE_UP_START_TIME = THE_GUITEXTURE_FADE_UP_END_TIME + GUITEXTURES_PAUSE_BEFORE_NEXT_GUITEXTURE;
+	const float WELDELIN_GUITEXTURE_FADE_UP_END_TIME = WELDELIN_GUITEXTURE_FADE_UP_START_TIME + GUITEXTURES_FADE_UP_DURATION;
 	
-	const float COMPANY_GUITEXTURE_FADE_UP_START_TIME = WELDELIN_GUITEXTURE_FADE_UP_END_TIME + GUITEXTURESS_PAUSE_BEFORE_NEXT_GUITEXTURE;
-	const float COMPANY_GUITEXTURE_FADE_UP_END_TIME = COMPANY_GUITEXTURE_FADE_UP_START_TIME + GUITEXTURESS_FADE_UP_DURATION;
+	const float COMPANY_GUITEXTURE_FADE_UP_START_TIME = WELDELIN_GUITEXTURE_FADE_UP_END_TIME + GUITEXTURES_PAUSE_BEFORE_NEXT_GUITEXTURE;
+	const float COMPANY_GUITEXTURE_FADE_UP_END_TIME = COMPANY_GUITEXTURE_FADE_UP_START_TIME + GUITEXTURES_FADE_UP_DURATION;
 	
-	const float TM_GUITEXTURE_FADE_UP_START_TIME = COMPANY_GUITEXTURE_FADE_UP_END_TIME + GUITEXTURESS_PAUSE_BEFORE_NEXT_GUITEXTURE;
-	const float TM_GUITEXTURE_FADE_UP_END_TIME = TM_GUITEXTURE_FADE_UP_START_TIME + GUITEXTURESS_FADE_UP_DURATION;
+	const float TM_GUITEXTURE_FADE_UP_START_TIME = COMPANY_GUITEXTURE_FADE_UP_END_TIME + GUITEXTURES_PAUSE_BEFORE_NEXT_GUITEXTURE;
+	const float TM_GUITEXTURE_FADE_UP_END_TIME = TM_GUITEXTURE_FADE_UP_START_TIME + GUITEXTURES_FADE_UP_DURATION;
 	
 	const float TIME_BEFORE_LOGO_FADE_OUT_STARTS = 1.0f;	
-	const float LOGO_FADE_OUT_DURATION = GUITEXTURESS_FADE_UP_DURATION;
+	const float LOGO_FADE_OUT_DURATION = GUITEXTURES_FADE_UP_DURATION;
 	/// <summary>
 	/// Measured from the company piece, not the TM piece. The fade-out runs from 2.2 to 2.5
 	/// seconds.
@@ -101,10 +101,10 @@ public class LogoScreen_TheWeldelinCompany : LogoScreen
 			timer = LOGO_FADE_OUT_START_TIME;
 		}
 		
-		if (timer <= GUITEXTURESS_FADE_UP_DURATION)
+		if (timer <= GUITEXTURES_FADE_UP_DURATION)
 		{
 			// Alpha peaks at 0.5, not 1. Every piece holds at that value.
-			float newAlpha = (timer / GUITEXTURESS_FADE_UP_DURATION) / 2.0f;
+			float newAlpha = (timer / GUITEXTURES_FADE_UP_DURATION) / 2.0f;
 			TheGUITexture.color = new Color(TheGUITexture.color.r, TheGUITexture.color.g, TheGUITexture.color.b, newAlpha);
 		}
 		else
@@ -116,7 +116,7 @@ public class LogoScreen_TheWeldelinCompany : LogoScreen
 		// from the scene.
 		if (timer >= WELDELIN_GUITEXTURE_FADE_UP_START_TIME && timer <= WELDELIN_GUITEXTURE_FADE_UP_END_TIME)
 		{
-			float newAlpha = ((timer - WELDELIN_GUITEXTURE_FADE_UP_START_TIME) / GUITEXTURESS_FADE_UP_DURATION) / 2.0f;
+			float newAlpha = ((timer - WELDELIN_GUITEXTURE_FADE_UP_START_TIME) / GUITEXTURES_FADE_UP_DURATION) / 2.0f;
 			WeldelinGUITexture.color = new Color(WeldelinGUITexture.color.r, WeldelinGUITexture.color.g, WeldelinGUITexture.color.b, newAlpha);
 		}
 		else if (timer > WELDELIN_GUITEXTURE_FADE_UP_END_TIME)
@@ -126,7 +126,7 @@ public class LogoScreen_TheWeldelinCompany : LogoScreen
 
 		if (timer >= COMPANY_GUITEXTURE_FADE_UP_START_TIME && timer <= COMPANY_GUITEXTURE_FADE_UP_END_TIME)
 		{
-			float newAlpha = ((timer - COMPANY_GUITEXTURE_FADE_UP_START_TIME) / GUITEXTURESS_FADE_UP_DURATION) / 2.0f;
+			float newAlpha = ((timer - COMPANY_GUITEXTURE_FADE_UP_START_TIME) / GUITEXTURES_FADE_UP_DURATION) / 2.0f;
 			CompanyGUITexture.color = new Color(CompanyGUITexture.color.r, CompanyGUITexture.color.g, CompanyGUITexture.color.b, newAlpha);
 		}
 		else if (timer > COMPANY_GUITEXTURE_FADE_UP_END_TIME)
@@ -136,7 +136,7 @@ public class LogoScreen_TheWeldelinCompany : LogoScreen
 
 		if (timer >= TM_GUITEXTURE_FADE_UP_START_TIME && timer <= TM_GUITEXTURE_FADE_UP_END_TIME)
 		{
-			float newAlpha = ((timer - TM_GUITEXTURE_FADE_UP_START_TIME) / GUITEXTURESS_FADE_UP_DURATION) / 2.0f;
+			float newAlpha = ((timer - TM_GUITEXTURE_FADE_UP_START_TIME) / GUITEXTURES_FADE_UP_DURATION) / 2.0f;
 			TMGUITexture.color = new Color(TMGUITexture.color.r, TMGUITexture.color.g, TMGUITexture.color.b, newAlpha);
 		}
 		else if (timer > TM_GUITEXTURE_FADE_UP_END_TIME)
