@@ -100,7 +100,7 @@ public class NewRecordScreen : ButtonedScreen
 		inY = -inHeight / 2;
 		TweetRecordScoreButtonGUITexture.pixelInset = new Rect(inX, inY, inWidth, inHeight);
 		inWidth = PLAY_AGAIN_GUITEXTURE_MAX_WIDTH * CubistryGame.Instance.ScreenRatioX;
-		inHeight = TWEET_RECORD_TIME_GUITEXTURE_MAX_HEIGHT * CubistryGame.Instance.ScreenRatioY;
+		inHeight = PLAY_AGAIN_GUITEXTURE_MAX_HEIGHT * CubistryGame.Instance.ScreenRatioY;
 		inX = -inWidth / 2;
 		inY = -inHeight / 2;
 		PlayAgainButtonGUITexture.pixelInset = new Rect(inX, inY, inWidth, inHeight);
